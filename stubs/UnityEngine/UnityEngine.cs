@@ -37,9 +37,7 @@ namespace UnityEngine
             return component;
         }
 
-        /// <summary>
-        /// Calls the named method, public or private, on each MonoBehaviour of this object.
-        /// </summary>
+        /// <summary>Calls the named method, public or private, on each MonoBehaviour of this object.</summary>
         public void SendMessage(string methodName)
         {
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
@@ -61,9 +59,7 @@ namespace UnityEngine
         internal bool started;
         private readonly List<IEnumerator> routines = new List<IEnumerator>();
 
-        /// <summary>
-        /// Runs the routine to its first yield now, then one step each frame after Update.
-        /// </summary>
+        /// <summary>Runs the routine to its first yield now, then one step each frame after Update.</summary>
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext())
@@ -89,9 +85,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Stand-in only, Unity has no such call: one frame of the player loop.
-    /// </summary>
+    /// <summary>Stand-in only, Unity has no such call: one frame of the player loop.</summary>
     public static class Engine
     {
         public static void Frame(float deltaTime)
@@ -109,9 +103,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// No parenting, so world and local are one.
-    /// </summary>
+    /// <summary>No parenting, so world and local are one.</summary>
     public class Transform : Component
     {
         public Vector3 position;
@@ -154,9 +146,7 @@ namespace UnityEngine
         public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
     }
 
-    /// <summary>
-    /// A plain stand-in that keeps the Euler angles it is given.
-    /// </summary>
+    /// <summary>A plain stand-in that keeps the Euler angles it is given.</summary>
     public struct Quaternion
     {
         public Vector3 eulerAngles;
@@ -183,9 +173,7 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        /// <summary>
-        /// Half the view's height in world units, and the view's size in pixels.
-        /// </summary>
+        /// <summary>Half the view's height in world units, and the view's size in pixels.</summary>
         public float orthographicSize = 5;
         public int pixelWidth = 1280;
         public int pixelHeight = 640;
@@ -211,17 +199,13 @@ namespace UnityEngine
     {
         public static event Action quitting;
 
-        /// <summary>
-        /// Raises quitting, where the player ends.
-        /// </summary>
+        /// <summary>Raises quitting, where the player ends.</summary>
         public static void Quit() => quitting?.Invoke();
     }
 
     public class AudioClip : Object { }
 
-    /// <summary>
-    /// A stand-in for the sound device: marks the source playing and logs the clip's name.
-    /// </summary>
+    /// <summary>A stand-in for the sound device: marks the source playing and logs the clip's name.</summary>
     public class AudioSource : Component
     {
         public AudioClip clip;
@@ -249,9 +233,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => active;
 
-        /// <summary>
-        /// Unloads the loaded scene, whose objects get no more frames; no scene files are read.
-        /// </summary>
+        /// <summary>Unloads the loaded scene, whose objects get no more frames; no scene files are read.</summary>
         public static void LoadScene(string sceneName) => active = new Scene { name = sceneName };
     }
 }
