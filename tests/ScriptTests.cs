@@ -35,9 +35,11 @@ public class ScriptTests
     [Fact]
     public void ActivateObjectWithNoTargetWarns()
     {
+        TextWriter stdout = Console.Out;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         Make<ActivateObject>("Switch").ToggleObjectActive();
+        Console.SetOut(stdout);
         Assert.Equal("Warning: Target object is not assigned.", output.ToString().Trim());
     }
 
