@@ -112,7 +112,6 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get => Quaternion.Euler(eulerAngles);
             set => eulerAngles = value.eulerAngles;
         }
     }
